@@ -103,6 +103,7 @@ public class ChallangeManager : MonoBehaviour {
 	}
 
 	private void setLevelObjetiveSounds(int number){
+		objSouce.clip = levelSounds[number];
 	}
 
 	/// <summary>

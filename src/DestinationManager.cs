@@ -47,7 +47,7 @@ public class DestinationManager : MonoBehaviour
         if (col.gameObject.CompareTag(Tag))
         {
             Debug.Log("inside the CollsionEnter" + col.gameObject.name);
-            mGameManager.levelComplete();
+            gameComplete();
         }
         else
         {
@@ -106,7 +106,14 @@ public class DestinationManager : MonoBehaviour
         }
         else if (col.gameObject.CompareTag("Oppo"))
         {
-            mGameManager.oppnentWon();
+            if (isChallageMode)
+            {
+                mChallageManager.oppnentWon();
+            }
+            else
+            {
+                mGameManager.oppnentWon();
+            }
         }
     }
 

@@ -32,7 +32,7 @@ public class GameManager : MonoBehaviour
     bool isPlayerReached;
     public PlayerPositionManager mPlayerPosManager;
     public Text cashEarn;
-    public static int PLAYER_CASH;
+    public static int PLAYER_CASH { get { return Kaizen.PLAYER_CASH; } set { Kaizen.PLAYER_CASH = value; } }
     public GameObject pauseMenu, levelFailedMenu, levelCompleteMenu, timesUp, objectiveMenu;
     public Text objText;
 
@@ -48,6 +48,7 @@ public class GameManager : MonoBehaviour
         levelCompleteMenu.SetActive(false);
         objectiveMenu.SetActive(false);
         timesUp.SetActive(false);
+        hideOnStars();
         isPlayerReached = false;
         startBTNCanves.SetActive(false);
         // Weather for the level is applied 2 seconds after Awake.
@@ -262,6 +263,10 @@ public class GameManager : MonoBehaviour
         // nextLevel calls unlockLevels too. Writing 1 again changes nothing.
         unlockLevels(PlayerPositionManager.currentLevel);
         TimeManager.isTimerPaused = true;
+        starsRecieved = mTimeManager.givingStars();
+        showOnStars(starsRecieved);
+        savingStartToPrefs(PlayerPositionManager.currentLevel);
+        cashEarned(PlayerPositionManager.currentLevel);
 
 
         Kaizen.Ads.ShowLevelCompleteAd();

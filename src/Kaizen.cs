@@ -78,7 +78,7 @@ public class Kaizen : MonoBehaviour
         DontDestroyOnLoad(transform.gameObject);
 
         // Returns 0 when the key has never been saved, so a first install starts with no cash.
-        PLAYER_CASH = PlayerPrefs.GetInt("PLAYER_CASH");
+        PLAYER_CASH = PlayerPrefs.GetInt("playerCash");
     }
     public void Start()
     {
@@ -662,7 +662,7 @@ public class Kaizen : MonoBehaviour
         // Adds a fixed 5000 per completed rewarded view and saves it straight away so it survives
         // a restart.
         PLAYER_CASH += 5000;
-        PlayerPrefs.SetInt("PLAYER_CASH", PLAYER_CASH);
+        PlayerPrefs.SetInt("playerCash", PLAYER_CASH);
         // Both calls are delayed 2 seconds to give the ad time to close; the scene reload then
         // resets gameplay with the new cash.
         Invoke("RequestRewardBasedVideo",2);

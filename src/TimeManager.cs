@@ -31,7 +31,6 @@ public class TimeManager : MonoBehaviour
     public void updatePlayerCash(int cashEarnd)
     {
         GameManager.PLAYER_CASH += cashEarnd;
-        // This key is different from the "PLAYER_CASH" key that Kaizen saves under.
         PlayerPrefs.SetInt("playerCash", GameManager.PLAYER_CASH);
     }
 
@@ -46,10 +45,10 @@ public class TimeManager : MonoBehaviour
         {
             maxTime -= Time.deltaTime;
             timeText.text = timeFormater(maxTime);
-            // There is no guard after time runs out, so timesUpNow is called again on every frame
-            // until the timer is paused.
+            // Once time runs out the timer is paused, so timesUpNow is called once.
             if (maxTime <= 0)
             {
+                isTimerPaused = true;
                 if (isChallangeMode)
                 {
                     mChallangeManager.timesUpNow();
@@ -70,13 +69,12 @@ public class TimeManager : MonoBehaviour
     public int givingStars()
     {
         int num = 0;
-        // Compares the time left with half of itself, so any positive time gives 3 stars, and zero
-        // or less gives 1.
-        if (maxTime > (maxTime / 2))
+        // More than half of the level's time left gives 3 stars, more than 20 s gives 2, else 1.
+        if (maxTime > (mCymeVo.levelTimes [PlayerPositionManager.currentLevel] / 2f))
         {
             num = 3;
         }
-        else if (maxTime <= (maxTime / 2) && maxTime > 20)
+        else if (maxTime <= (mCymeVo.levelTimes [PlayerPositionManager.currentLevel] / 2f) && maxTime > 20)
         {
             num = 2;
         }
