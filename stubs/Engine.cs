@@ -90,7 +90,7 @@ namespace UnityEngine
             EndFrame();
         }
 
-        static bool Running(MonoBehaviour mb) => !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy;
+        static bool Running(MonoBehaviour mb) => !mb.destroyed && mb.gameObject.activeInHierarchy;
 
         /// <summary>Finishes the current frame: pending Destroy calls and scene loads take effect.</summary>
         public static void EndFrame()

@@ -109,10 +109,7 @@ namespace UnityEngine
         internal virtual void Activated() => awoken = true;
     }
 
-    public class Behaviour : Component
-    {
-        public bool enabled = true;
-    }
+    public class Behaviour : Component { }
 
     public class MonoBehaviour : Behaviour
     {
