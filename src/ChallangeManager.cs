@@ -67,14 +67,14 @@ public class ChallangeManager : MonoBehaviour {
 
 		startBTNCanves.SetActive (false);
 
-		// Invoke runs on scaled time, so these delays only start counting once the objective menu
+		// Invoke runs on scaled time, so this delay only starts counting once the objective menu
 		// restores timeScale.
 		Invoke("weatherUpdate",2f);
 
 		objectiveSetter(PlayerPositionManager.currentLevel);
 		setLevelObjetiveSounds(PlayerPositionManager.currentLevel);
 
-		Invoke ("stopOppnoent", 1f);
+		stopOppnoent ();
 
 		ads = FindObjectOfType<Kaizen> ();
 	}

@@ -57,9 +57,6 @@ public class Kaizen : MonoBehaviour
     // Use this for initialization
     private void Awake()
     {
-        // Copied to a static before the singleton check, so a duplicate instance that is about to
-        // be destroyed still overwrites the shared placement ID.
-        vunglePlaemendID = this.placementID;
         // Unity overloads the bool test on objects, so this is also true when a previous Ads
         // instance has been destroyed.
         if (!Ads)
@@ -69,10 +66,12 @@ public class Kaizen : MonoBehaviour
         }
         else
         {
-            // Destroy only takes effect at the end of the frame, so the rest of Awake still runs
-            // on the duplicate, including the cash reload below.
+            // Destroy only takes effect at the end of the frame, so the duplicate returns here and
+            // leaves the placement ID, persistence and cash to the kept instance.
             Destroy(gameObject);
+            return;
         }
+        vunglePlaemendID = this.placementID;
         // Keeps the ad SDK listeners and banner alive across scene loads; without it every scene
         // change would drop the callbacks.
         DontDestroyOnLoad(transform.gameObject);
@@ -245,7 +244,10 @@ public class Kaizen : MonoBehaviour
     {
         // Destroys rather than hides, so the banner has to be requested and loaded again to come
         // back.
-        bannerView.Destroy();
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+        }
     }
 
     /// <summary>
@@ -329,9 +331,15 @@ public class Kaizen : MonoBehaviour
     /// </summary>
     public void ShowAdMobInterstitial()
     {
-        // If the ad has not finished loading, nothing is shown; a new one is requested only from
-        // the closed handler.
-        interstitial.Show();
+        // If the ad has not loaded, nothing is shown and a new one is requested for the next call.
+        if (interstitial.IsLoaded())
+        {
+            interstitial.Show();
+        }
+        else
+        {
+            RequestInterstitial();
+        }
     }
     /// <summary>
     /// /This will show reward base video of admob.
@@ -634,7 +642,13 @@ public class Kaizen : MonoBehaviour
     /// 
     void ShowAdcolonyAd()
     {
-        AdColony.Ads.ShowAd(_ad);
+        // Nothing is shown until an ad has loaded; a shown ad is used up, so a fresh one is requested.
+        if (_ad != null)
+        {
+            AdColony.Ads.ShowAd(_ad);
+            _ad = null;
+            AdColony.Ads.RequestInterstitialAd(zoneId, null);
+        }
     }
     #endregion
 

@@ -95,6 +95,7 @@ namespace UnityEngine
         /// <summary>Finishes the current frame: pending Destroy calls and scene loads take effect.</summary>
         public static void EndFrame()
         {
+            AdColony.Ads.Deliver();
             foreach (var op in asyncLoads.ToList())
                 if (op.allowSceneActivation)
                 {

@@ -1,5 +1,6 @@
 // Stand-in for Google Mobile Ads (AdMob, GoogleMobileAds.Api). No ad network is reachable: each call
-// is printed, a load succeeds at once, and a full-screen ad that is shown opens and closes.
+// is printed, a load succeeds at once (or fails when the host has set the device offline), and a
+// full-screen ad that is shown opens and closes.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -54,9 +55,12 @@ namespace GoogleMobileAds.Api
         protected void Load(string unit)
         {
             Console.WriteLine("AdMob " + kind + " LoadAd " + unit);
-            loaded = true;
-            OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            loaded = UnityEngine.Application.internetReachability != UnityEngine.NetworkReachability.NotReachable;
+            if (loaded) OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            else OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "Network Error" });
         }
+
+        public bool IsLoaded() => loaded;
 
         public void LoadAd(AdRequest request) => Load(unitId);
 
@@ -108,8 +112,6 @@ namespace GoogleMobileAds.Api
             unitId = adUnitId;
             Load(adUnitId);
         }
-
-        public bool IsLoaded() => loaded;
 
         public void Show() => ShowFullScreen(() =>
         {

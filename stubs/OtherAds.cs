@@ -1,6 +1,6 @@
 // Stand-ins for the AdColony, Chartboost, Vungle and AppLovin SDKs. No ad network is reachable: each
 // call is printed. Chartboost keeps its cached interstitials and AdColony hands a requested ad to
-// the handlers registered at that moment; Vungle's and AppLovin's calls only print.
+// its handlers at the end of the frame, and shows an ad once; Vungle's and AppLovin's calls only print.
 using System;
 using System.Collections.Generic;
 
@@ -19,6 +19,7 @@ namespace AdColony
     public class InterstitialAd
     {
         public string ZoneId;
+        internal bool shown;
     }
 
     public static class Ads
@@ -31,12 +32,30 @@ namespace AdColony
         public static void RequestInterstitialAd(string zoneId, AdOptions adOptions)
         {
             Console.WriteLine("AdColony RequestInterstitialAd " + zoneId);
-            OnRequestInterstitial?.Invoke(new InterstitialAd { ZoneId = zoneId });
+            requested.Add(new InterstitialAd { ZoneId = zoneId });
         }
 
-        public static void ShowAd(InterstitialAd ad) => Console.WriteLine("AdColony ShowAd " + (ad == null ? "(no ad)" : ad.ZoneId));
+        static readonly List<InterstitialAd> requested = new List<InterstitialAd>();
 
-        internal static void Reset() => OnRequestInterstitial = OnExpiring = null;
+        /// <summary>The host's end of frame: each requested ad has loaded.</summary>
+        internal static void Deliver()
+        {
+            var ads = requested.ToArray();
+            requested.Clear();
+            foreach (var ad in ads) OnRequestInterstitial?.Invoke(ad);
+        }
+
+        public static void ShowAd(InterstitialAd ad)
+        {
+            Console.WriteLine("AdColony ShowAd " + (ad == null ? "(no ad)" : ad.shown ? "(already shown)" : ad.ZoneId));
+            if (ad != null) ad.shown = true;
+        }
+
+        internal static void Reset()
+        {
+            OnRequestInterstitial = OnExpiring = null;
+            requested.Clear();
+        }
     }
 }
 

@@ -43,6 +43,8 @@ public class LevelTests : Play
         Assert.True(opponent.isKinematic);
         Run("wait 0.2");
         Assert.False(opponent.isKinematic);
+        Run("send Game restartGame", "wait 0.1", "send Game readForGame", "wait 1.1");
+        Assert.False(Obj("Opponent").GetComponent<Rigidbody>().isKinematic);
         Run("enter Destination OpponentFront");
         Assert.True(Active("OpponentWon"));
         Assert.Equal(0f, Time.timeScale);
@@ -63,6 +65,8 @@ public class LevelTests : Play
         Assert.Contains("Chartboost showInterstitial", Output);
         Run("send Game resumeGame");
         Assert.True(!Active("Pause") && !TimeManager.isTimerPaused && Time.timeScale == 1);
+        Run("send Game pauseGame", "send Game resumeGame", "send Game pauseGame", "send Game resumeGame");
+        Assert.Equal(2, Count(Output, "AdColony ShowAd adcolony-zone"));
         Run("send Game restartGame", "wait 0.1");
         Assert.Equal("myOffroad", Scene);
         Run("send Game readForGame");
@@ -92,6 +96,11 @@ public class LevelTests : Play
         Assert.Equal(2, Count(Output, "AdMob Banner Show"));
         Assert.Contains("Vungle onPause", Output);
         Assert.Contains("Vungle onResume", Output);
+
+        Begin(7, () => Application.internetReachability = NetworkReachability.NotReachable);
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        Run("send Ads ShowLevelCompleteAd", "send Ads ShowLevelCompleteAd");
+        Assert.Equal(1, Count(Output, "HandleInterstitialOpened"));
     }
 
     [Theory]
