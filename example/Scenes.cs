@@ -204,7 +204,7 @@ public static class Scenes
         positions.boxes = Make("Boxes", positions.gameObject, false);
         positions.extra = Make("Extra", positions.gameObject, false);
         positions.playerPositions = Many("Start", 10, positions.gameObject);
-        for (int i = 0; i < 10; i++) positions.playerPositions[i].transform.position = new Vector3(i * 100, 0, 0);
+        for (int i = 0; i < positions.playerPositions.Length; i++) positions.playerPositions[i].transform.position = new Vector3(i * 100, 0, 0);
         positions.levelItems = Many("Items", 10, positions.gameObject);
         positions.playerHolder = d.holder;
         positions.blockOut = Make("BlockOut", positions.gameObject);

@@ -79,8 +79,7 @@ public class ChallangeLockManager : MonoBehaviour {
 	}
 
 	public void startLevel(int levelNumber){
-			PlayerPositionManager.currentLevel=0+levelNumber;
-		string Text= "user is playing" + levelNumber;
+		PlayerPositionManager.currentLevel=levelNumber;
 		Application.LoadLevel("newLoading");
 	}
 

@@ -14,8 +14,8 @@ public class FlyCam : MonoBehaviour {
         if (WaypointCam.waypoints.Length > 0)
         {
 
-            Vector3 localPosition = transform.InverseTransformPoint(new Vector3(WaypointCam.waypoints[currentWaypoint].position.x, WaypointCam.waypoints[currentWaypoint].position.y, WaypointCam.waypoints[currentWaypoint].position.z));
-            Vector3 target = new Vector3(WaypointCam.waypoints[currentWaypoint].position.x, WaypointCam.waypoints[currentWaypoint].position.y, WaypointCam.waypoints[currentWaypoint].position.z);
+            Vector3 localPosition = transform.InverseTransformPoint(WaypointCam.waypoints[currentWaypoint].position);
+            Vector3 target = WaypointCam.waypoints[currentWaypoint].position;
 
             Quaternion targetRotation = Quaternion.LookRotation(target - transform.position);
 

@@ -81,11 +81,9 @@ public class Kaizen : MonoBehaviour
     }
     public void Start()
     {
-        string appId;
-        appId = AppID;
         // AdMob is initialised before any banner, interstitial or rewarded request is made further
         // down in Start.
-        MobileAds.Initialize(appId);
+        MobileAds.Initialize(AppID);
         
         #region Admob Video Reward
         // RewardBasedVideoAd is a shared instance, so the handlers are attached once here and are
@@ -214,10 +212,6 @@ public class Kaizen : MonoBehaviour
 
     private void RequestBanner()
     {
-        string adUnitId;
-
-        adUnitId = BannerID;
-
         // Clean up banner before reusing
         if (bannerView != null)
         {
@@ -226,7 +220,7 @@ public class Kaizen : MonoBehaviour
             bannerView.Destroy();
         }
         // Create a smart banner at the top of the screen.
-        bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
+        bannerView = new BannerView(BannerID, AdSize.SmartBanner, AdPosition.Top);
         // Register for ad events.
         bannerView.OnAdLoaded += this.HandleAdLoaded;
         bannerView.OnAdFailedToLoad += this.HandleAdFailedToLoad;
@@ -267,8 +261,6 @@ public class Kaizen : MonoBehaviour
     // Creates an interstitial ad and registers for ad events.
     private void RequestInterstitial()
     {
-        string adUnitId = InterstialID;
-
         // Clean up interstitial before using it
         if (interstitial != null)
         {
@@ -276,7 +268,7 @@ public class Kaizen : MonoBehaviour
             // and the old one is released.
             interstitial.Destroy();
         }
-        interstitial = new InterstitialAd(adUnitId);
+        interstitial = new InterstitialAd(InterstialID);
 
         // Register for ad events.
         interstitial.OnAdLoaded += this.HandleInterstitialLoaded;
@@ -322,8 +314,7 @@ public class Kaizen : MonoBehaviour
     #region AdmobRewarded Videoaad
     private void RequestRewardBasedVideo()
     {
-        string adUnitId = RewaredVideoID;
-        this.rewardBasedVideo.LoadAd(this.CreateAdRequest(), adUnitId);
+        this.rewardBasedVideo.LoadAd(this.CreateAdRequest(), RewaredVideoID);
     }
 
     /// <summary>

@@ -79,7 +79,6 @@ public class LevelLockManager : MonoBehaviour {
 
     public void startLevel(int levelNumber) {
         PlayerPositionManager.currentLevel = levelNumber;
-        string str = "user is playing" + levelNumber;
         // The level is chosen through the static currentLevel, which the gameplay scene reads
         // after the loading scene.
         Application.LoadLevel("newLoading");

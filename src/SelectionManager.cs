@@ -54,9 +54,8 @@ public class SelectionManager : MonoBehaviour
 	}
 	public void moveRight(){
 		if (index >= 2) {
-			// Lands on 0, so moving right from the last vehicle wraps back to the first.
-			index = -1;
-			index++;
+			// Moving right from the last vehicle wraps back to the first.
+			index = 0;
 		} else {
 			index++;
 		}

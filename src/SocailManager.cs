@@ -45,8 +45,7 @@ public class SocailManager : MonoBehaviour {
 		}
 	}
 	public void getUserName(){
-		string password = string.Empty;
-		PlayerPrefs.SetString ("playerName",password);
+		PlayerPrefs.SetString ("playerName",string.Empty);
 	}
 	public void quitGame(){
 		Application.Quit ();

@@ -15,7 +15,6 @@ public class TimeManager : MonoBehaviour
     public static bool isTimerPaused = true;
     public static float maxTime = 120f;
     public Text timeText;
-    string str;
 
     void Awake()
     {
@@ -91,10 +90,9 @@ public class TimeManager : MonoBehaviour
         // still positive.
         TimeSpan t = TimeSpan.FromSeconds(time);
 
-        str = string.Format("{0:D2}:{1:D2}:{2:D2}",
+        return string.Format("{0:D2}:{1:D2}:{2:D2}",
                         t.Hours,
                         t.Minutes,
                         t.Seconds);
-        return str;
     }
 }
