@@ -5,7 +5,7 @@ using UnityEngine.Advertisements;
 public class ChallangeLockManager : MonoBehaviour {
 
 	private int levelTwo;
-	private int levelThere;
+	private int levelThree;
 	private int levelFour;
 	private int levelFive;
 	private int levelSix;
@@ -26,7 +26,7 @@ public class ChallangeLockManager : MonoBehaviour {
 
 		// A missing key reads as 0, so every stage from two onward starts locked.
 		levelTwo=PlayerPrefs.GetInt("clevelTwo");
-		levelThere=PlayerPrefs.GetInt("clevelThere");
+		levelThree=PlayerPrefs.GetInt("clevelThere");
 		levelFour=PlayerPrefs.GetInt("clevelFour");
 		levelFive=PlayerPrefs.GetInt("clevelFive");
 		levelSix=PlayerPrefs.GetInt("clevelSix");
@@ -43,7 +43,7 @@ public class ChallangeLockManager : MonoBehaviour {
 		// Index 0 holds stage two; buttons must follow the same order and hold at least nine
 		// entries.
 		levelLocks [0] = levelTwo;
-		levelLocks [1] = levelThere;
+		levelLocks [1] = levelThree;
 		levelLocks [2] = levelFour;
 		levelLocks [3] = levelFive;
 		levelLocks [4] = levelSix;

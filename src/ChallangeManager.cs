@@ -10,7 +10,7 @@ public class ChallangeManager : MonoBehaviour {
 	public static bool isShowingAnimation = true;
 	private Kaizen ads;
 
-	private Rigidbody opponetRigidbody;
+	private Rigidbody opponentRigidbody;
 
 	public WeatherManager mWeatherManager;
 
@@ -72,29 +72,29 @@ public class ChallangeManager : MonoBehaviour {
 		Invoke("weatherUpdate",2f);
 
 		objectiveSetter(PlayerPositionManager.currentLevel);
-		setLevelObjetiveSounds(PlayerPositionManager.currentLevel);
+		setLevelObjectiveSounds(PlayerPositionManager.currentLevel);
 
-		stopOppnoent ();
+		stopOpponent ();
 
 		ads = FindObjectOfType<Kaizen> ();
 	}
 
-	void stopOppnoent(){
+	void stopOpponent(){
 		// Only stages 0 to 5 have an opponent tagged "ford"; from stage 6 on, no opponent or intro
 		// animation is used.
 		if(PlayerPositionManager.currentLevel<6){
-			opponetRigidbody = GameObject.FindGameObjectWithTag ("ford").GetComponent<Rigidbody>();
+			opponentRigidbody = GameObject.FindGameObjectWithTag ("ford").GetComponent<Rigidbody>();
 		}
 
 		// When the intro is skipped, the opponent is held kinematic; endAnimation is what frees
 		// it.
-		if (!isShowingAnimation && opponetRigidbody) {
-			opponetRigidbody.isKinematic = true;
+		if (!isShowingAnimation && opponentRigidbody) {
+			opponentRigidbody.isKinematic = true;
 		}
 	}
 
 	void weatherUpdate(){//change challange weather
-		weahterChange(PlayerPositionManager.currentLevel);
+		weatherChange(PlayerPositionManager.currentLevel);
 	}
 
 	void Start () {
@@ -102,14 +102,14 @@ public class ChallangeManager : MonoBehaviour {
 		showObjectives ();
 	}
 
-	private void setLevelObjetiveSounds(int number){
+	private void setLevelObjectiveSounds(int number){
 		objSouce.clip = levelSounds[number];
 	}
 
 	/// <summary>
 	/// Stages 0 to 9; any other number leaves the weather as it is.
 	/// </summary>
-	private void weahterChange(int number){
+	private void weatherChange(int number){
 		switch(number){
 		case 0:
 			mWeatherManager.DayTime();
@@ -203,12 +203,12 @@ public class ChallangeManager : MonoBehaviour {
 		levelAnim [PlayerPositionManager.currentLevel].SetActive (false);
 		}
 		TimeManager.isTimerPaused = false;
-		if (opponetRigidbody) {
-			opponetRigidbody.isKinematic = false;
+		if (opponentRigidbody) {
+			opponentRigidbody.isKinematic = false;
 		} else {
 			if(PlayerPositionManager.currentLevel<6){
-			opponetRigidbody = GameObject.FindGameObjectWithTag ("ford").GetComponent<Rigidbody>();
-			opponetRigidbody.isKinematic = false;
+			opponentRigidbody = GameObject.FindGameObjectWithTag ("ford").GetComponent<Rigidbody>();
+			opponentRigidbody.isKinematic = false;
 			}
 		}
 	}

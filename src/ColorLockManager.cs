@@ -15,9 +15,9 @@ public class ColorLockManager : MonoBehaviour
     public GameObject[] colorBTN;
     public GameObject watchAdDailog, noInternet;
     /// <summary>
-    /// Colors[i] goes with colorBTN[i], so colorBTN needs at least six entries.
+    /// colorLocks[i] goes with colorBTN[i], so colorBTN needs at least six entries.
     /// </summary>
-    int[] Colors = new int[6];
+    int[] colorLocks = new int[6];
 
 
     void Awake()
@@ -37,12 +37,12 @@ public class ColorLockManager : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        Colors[0] = colorOne;
-        Colors[1] = colorTwo;
-        Colors[2] = colorThree;
-        Colors[3] = colorFour;
-        Colors[4] = colorFive;
-        Colors[5] = colorSix;
+        colorLocks[0] = colorOne;
+        colorLocks[1] = colorTwo;
+        colorLocks[2] = colorThree;
+        colorLocks[3] = colorFour;
+        colorLocks[4] = colorFive;
+        colorLocks[5] = colorSix;
         lockUnlock();
 
 
@@ -50,9 +50,9 @@ public class ColorLockManager : MonoBehaviour
     void lockUnlock()
     {
 
-        for (int i = 0; i < Colors.Length; i++)
+        for (int i = 0; i < colorLocks.Length; i++)
         {
-            int num = Colors[i];
+            int num = colorLocks[i];
 
 
             if (num == 0)
@@ -85,11 +85,11 @@ public class ColorLockManager : MonoBehaviour
     }
 
 
-    public void watchAdToUnlock(string playerPerfString)
+    public void watchAdToUnlock(string playerPrefsKey)
     {
         watchAdDailog.SetActive(true);
         // The key is kept until the ad finishes. It is the key that unlockColorAndVinal sets to 1.
-        saveThisPrefs = playerPerfString;
+        saveThisPrefs = playerPrefsKey;
     }
     public void hideWatchAd()
     {
@@ -174,7 +174,7 @@ public class ColorLockManager : MonoBehaviour
 
         PlayerPrefs.SetInt(saveThisPrefs, 1);
         Debug.Log(saveThisPrefs + " is saved with the value of 1");
-        // Running Awake and Start again reloads all six keys, rebuilds Colors and refreshes the
+        // Running Awake and Start again reloads all six keys, rebuilds colorLocks and refreshes the
         // buttons. Awake also hides both dialogs.
         Awake();
         Start();

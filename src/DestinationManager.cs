@@ -12,7 +12,7 @@ public class DestinationManager : MonoBehaviour
     /// Start looks up only one of these two managers, chosen by isChallageMode.
     /// </summary>
     private GameManager mGameManager;
-    private ChallangeManager mChallageManager;
+    private ChallangeManager mChallangeManager;
     public GameObject carCamra, DestinationCamra;
     public string Tag;
     Rigidbody playerRigidbody;
@@ -30,7 +30,7 @@ public class DestinationManager : MonoBehaviour
     {
         if (isChallageMode)
         {
-            mChallageManager = FindObjectOfType<ChallangeManager>();
+            mChallangeManager = FindObjectOfType<ChallangeManager>();
 
         }
         else
@@ -64,7 +64,7 @@ public class DestinationManager : MonoBehaviour
     {
         if (isChallageMode)
         {
-            mChallageManager.levelComplete();
+            mChallangeManager.levelComplete();
         }
         else
         {
@@ -108,7 +108,7 @@ public class DestinationManager : MonoBehaviour
         {
             if (isChallageMode)
             {
-                mChallageManager.oppnentWon();
+                mChallangeManager.oppnentWon();
             }
             else
             {

@@ -19,7 +19,7 @@ public class GameManager : MonoBehaviour
     public ZenviNia mCymeVo;
     public AudioSource mAudioSource;
     public AudioClip bgMusic, levelCompleteSound;
-    int starsRecieved;
+    int starsReceived;
     public GameObject[] onStars;
     public TimeManager mTimeManager;
 
@@ -58,13 +58,13 @@ public class GameManager : MonoBehaviour
         // must be within every array's length.
         objectiveSetter(PlayerPositionManager.currentLevel);
 
-        setLevelObjetiveSounds(PlayerPositionManager.currentLevel);
+        setLevelObjectiveSounds(PlayerPositionManager.currentLevel);
         ads = FindObjectOfType<Kaizen>();
     }
 
     void weatherUpdate()
     {
-        weahterChange(PlayerPositionManager.currentLevel);
+        weatherChange(PlayerPositionManager.currentLevel);
 
     }
     void Start()
@@ -75,7 +75,7 @@ public class GameManager : MonoBehaviour
 
     }
 
-    void setLevelObjetiveSounds(int number)
+    void setLevelObjectiveSounds(int number)
     {
 
         objSouce.clip = levelSounds[number];
@@ -86,7 +86,7 @@ public class GameManager : MonoBehaviour
     /// Level 2 is night, levels 3, 6 and 7 are rain, and the rest of 0–9 are day. Any other number
     /// changes nothing.
     /// </summary>
-    void weahterChange(int number)
+    void weatherChange(int number)
     {
 
         switch (number)
@@ -263,9 +263,9 @@ public class GameManager : MonoBehaviour
         // nextLevel calls unlockLevels too. Writing 1 again changes nothing.
         unlockLevels(PlayerPositionManager.currentLevel);
         TimeManager.isTimerPaused = true;
-        starsRecieved = mTimeManager.givingStars();
-        showOnStars(starsRecieved);
-        savingStartToPrefs(PlayerPositionManager.currentLevel);
+        starsReceived = mTimeManager.givingStars();
+        showOnStars(starsReceived);
+        savingStarsToPrefs(PlayerPositionManager.currentLevel);
         cashEarned(PlayerPositionManager.currentLevel);
 
 
@@ -312,49 +312,49 @@ public class GameManager : MonoBehaviour
     /// <summary>
     /// Each level index 0–9 has its own key. For example, 9 writes "levelTenStars".
     /// </summary>
-    void savingStartToPrefs(int number)
+    void savingStarsToPrefs(int number)
     {
 
         switch (number)
         {
             case 0:
-                PlayerPrefs.SetInt("levelOneStars", starsRecieved);
+                PlayerPrefs.SetInt("levelOneStars", starsReceived);
 
                 break;
 
             case 1:
-                PlayerPrefs.SetInt("levelTwoStars", starsRecieved);
+                PlayerPrefs.SetInt("levelTwoStars", starsReceived);
                 break;
             case 2:
-                PlayerPrefs.SetInt("levelThreeStars", starsRecieved);
+                PlayerPrefs.SetInt("levelThreeStars", starsReceived);
                 break;
 
             case 3:
-                PlayerPrefs.SetInt("levelFourStars", starsRecieved);
+                PlayerPrefs.SetInt("levelFourStars", starsReceived);
                 break;
 
             case 4:
-                PlayerPrefs.SetInt("levelFiveStars", starsRecieved);
+                PlayerPrefs.SetInt("levelFiveStars", starsReceived);
                 break;
 
             case 5:
-                PlayerPrefs.SetInt("levelSixStars", starsRecieved);
+                PlayerPrefs.SetInt("levelSixStars", starsReceived);
                 break;
 
             case 6:
-                PlayerPrefs.SetInt("levelSevenStars", starsRecieved);
+                PlayerPrefs.SetInt("levelSevenStars", starsReceived);
                 break;
 
             case 7:
-                PlayerPrefs.SetInt("levelEightStars", starsRecieved);
+                PlayerPrefs.SetInt("levelEightStars", starsReceived);
                 break;
 
             case 8:
-                PlayerPrefs.SetInt("levelNineStars", starsRecieved);
+                PlayerPrefs.SetInt("levelNineStars", starsReceived);
                 break;
 
             case 9:
-                PlayerPrefs.SetInt("levelTenStars", starsRecieved);
+                PlayerPrefs.SetInt("levelTenStars", starsReceived);
                 break;
 
         }

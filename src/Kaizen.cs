@@ -117,7 +117,7 @@ public class Kaizen : MonoBehaviour
         RequestInterstitial();
         RequestRewardBasedVideo();
         initVungle();
-        CashChartboostAd();
+        CacheChartboostAd();
         
         // Unity Ads needs this before IsReady can return true in ShowUnityRewardedVideo.
         Advertisement.Initialize(UnityID);
@@ -645,9 +645,9 @@ public class Kaizen : MonoBehaviour
 
     #region ChartBoostAds
     /// <summary>
-    /// This will cash chartboost ad video
+    /// This will cache chartboost ad video
     /// </summary>
-    void CashChartboostAd()
+    void CacheChartboostAd()
     {
         // Caches now so hasInterstitial can be true when ShowGamePauseAd runs.
         ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default);

@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 public class LevelLockManager : MonoBehaviour {
     public GameObject[] buttons;
     int levelTwo ;
-    int levelThere ;
+    int levelThree ;
     int levelFour ;
     int levelFive ;
     int levelSix ;
@@ -27,7 +27,7 @@ public class LevelLockManager : MonoBehaviour {
     void Awake() {
          // A key that was never saved reads as 0, which means locked.
          levelTwo = PlayerPrefs.GetInt("levelTwo");
-         levelThere = PlayerPrefs.GetInt("levelThere");
+         levelThree = PlayerPrefs.GetInt("levelThere");
          levelFour = PlayerPrefs.GetInt("levelFour");
          levelFive = PlayerPrefs.GetInt("levelFive");
          levelSix = PlayerPrefs.GetInt("levelSix");
@@ -45,7 +45,7 @@ public class LevelLockManager : MonoBehaviour {
 
     void Start() {
         levelLocks[0] = levelTwo;
-        levelLocks[1] = levelThere;
+        levelLocks[1] = levelThree;
         levelLocks[2] = levelFour;
         levelLocks[3] = levelFive;
         levelLocks[4] = levelSix;

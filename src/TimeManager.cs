@@ -27,9 +27,9 @@ public class TimeManager : MonoBehaviour
     {
     }
 
-    public void updatePlayerCash(int cashEarnd)
+    public void updatePlayerCash(int cashEarned)
     {
-        GameManager.PLAYER_CASH += cashEarnd;
+        GameManager.PLAYER_CASH += cashEarned;
         PlayerPrefs.SetInt("playerCash", GameManager.PLAYER_CASH);
     }
 
@@ -43,7 +43,7 @@ public class TimeManager : MonoBehaviour
         if (!isTimerPaused)
         {
             maxTime -= Time.deltaTime;
-            timeText.text = timeFormater(maxTime);
+            timeText.text = timeFormatter(maxTime);
             // Once time runs out the timer is paused, so timesUpNow is called once.
             if (maxTime <= 0)
             {
@@ -84,7 +84,7 @@ public class TimeManager : MonoBehaviour
         return num;
     }
 
-    private string timeFormater(float time)
+    private string timeFormatter(float time)
     {
         // Negative time gives negative parts, so the display is only meaningful while time is
         // still positive.

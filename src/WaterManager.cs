@@ -27,11 +27,11 @@ public class WaterManager : MonoBehaviour {
         if (RamManager.highEnd == 1)
         {
 
-            highMemroy();
+            highMemory();
         }
         else{
 
-            lowMemroy();
+            lowMemory();
         }
         // Runs after the memory choice, so levels 2 and below end with no water either way.
         if (PlayerPositionManager.currentLevel <= 2)
@@ -41,7 +41,7 @@ public class WaterManager : MonoBehaviour {
 
 	}
 
-    void lowMemroy()
+    void lowMemory()
     {
 
         lowWater.SetActive(true);
@@ -54,7 +54,7 @@ public class WaterManager : MonoBehaviour {
 
     }
 
-    void highMemroy()
+    void highMemory()
     {
         highWater.SetActive(true);
         trees.SetActive(true);

@@ -7,7 +7,7 @@ public class WeatherManager : MonoBehaviour
     /// <summary>
     /// This is a struct, so each wheel gets its own copy when assigned.
     /// </summary>
-    private WheelFrictionCurve rain;
+    private WheelFrictionCurve friction;
     public Color dayTimeColor;
     public GameObject crows;
     public GameObject Rain;
@@ -68,19 +68,19 @@ public class WeatherManager : MonoBehaviour
     void changeSlip(float value)
     {
         // Grip (friciton) between tires and surface
-        rain.extremumSlip = 0.3f;
+        friction.extremumSlip = 0.3f;
         // With 0.1, grip is 0.1 at slip 0.3 and 0.8 from slip 0.5 on, so light slides lose most
         // grip.
-        rain.extremumValue = value;
+        friction.extremumValue = value;
 
-        rain.asymptoteSlip = 0.5f;
-        rain.asymptoteValue = 0.8f;
-        rain.stiffness = 1.5f;
+        friction.asymptoteSlip = 0.5f;
+        friction.asymptoteValue = 0.8f;
+        friction.stiffness = 1.5f;
 
         // Only sideways friction changes; forward friction keeps its inspector values.
         for (int i = 0; i < wheelsCollders.Length; i++)
         {
-            wheelsCollders[i].sidewaysFriction = rain;
+            wheelsCollders[i].sidewaysFriction = friction;
         }
     }
 
